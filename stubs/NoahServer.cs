@@ -51,8 +51,9 @@ namespace Stubs
                     result = true;
                     break;
                 case "UnregisterModule":
-                    result = Module(state, ModuleId(args)).Any();
-                    Module(state, ModuleId(args)).Remove();
+                    List<XElement> registered = Module(state, ModuleId(args)).ToList();
+                    result = registered.Any();
+                    registered.Remove();
                     break;
                 case "GetActionCollection":
                     return state.Root.Elements("Action").Where(a => (int)a.Attribute("ModuleID") == (int)args[1])
