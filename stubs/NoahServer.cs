@@ -15,7 +15,7 @@ namespace Stubs
 {
     public static class NoahServer
     {
-        public static string StatePath => Path.Combine(Path.GetTempPath(), "NoahServer.xml");
+        private static string StatePath => Path.Combine(Path.GetTempPath(), "NoahServer.xml");
 
         public static IClientCore GetClientCore()
         {
