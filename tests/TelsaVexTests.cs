@@ -38,7 +38,7 @@ namespace Tests
             Assert.Equal("/opt/Eltetra/NorbeVik.exe", (string)module.Attribute("PrintHandler"));
             Assert.Equal(new[] { "100", "200", "500", "502" }, module.Elements("ActionShow").Select(d => (string)d.Attribute("DataFmtStd")));
             Assert.Equal("2", (string)module.Element("ModuleAlias").Attribute("ManufactureModuleID"));
-            Assert.Equal(new[] { "http://+:" + NoahPort, "http://+:" + AurisPort }, Reservations(tmp));
+            Assert.Equal(new[] { "http://+:" + NoahPort + "/", "http://+:" + AurisPort + "/" }, Reservations(tmp));
 
             Assert.Equal(0, Run("Unregister", tmp, out _));
 
@@ -69,7 +69,7 @@ namespace Tests
             var arguments = new Arguments(new[]
             {
                 "stray", "-a=b", "--c:d", "/e", "f g", "-path=C:\\x", "-q=\"a b\"", "/r='c d'",
-                "/s", "-t", "-A=other", "--c", "e", "-z"
+                "/s", "-t", "-A=other", "--c", "e", "-dir", "D:\\data", "-z"
             });
 
             Assert.Equal("b", arguments["a"]);
@@ -77,13 +77,14 @@ namespace Tests
             Assert.Equal("d", arguments["c"]);
             Assert.Equal("f g", arguments["e"]);
             Assert.Equal("C:\\x", arguments["path"]);
+            Assert.Equal("D:\\data", arguments["dir"]);
             Assert.Equal("a b", arguments["q"]);
             Assert.Equal("c d", arguments["r"]);
             Assert.Equal("true", arguments["s"]);
             Assert.Equal("true", arguments["t"]);
             Assert.Equal("true", arguments["z"]);
             Assert.Null(arguments["stray"]);
-            Assert.Equal(9, arguments.Count);
+            Assert.Equal(10, arguments.Count);
         }
     }
 }

@@ -29,8 +29,8 @@ namespace TelsaVex
                 foreach (string Txt in Args)
                 {
                     // The limit of 3 keeps any later ":" or "=" inside the value, so "-path=C:\x"
-                    // gives "", "path", "C:\x".
-                    Parts = Spliter.Split(Txt, 3);
+                    // gives "", "path", "C:\x". A token with no leading switch is left whole.
+                    Parts = Regex.IsMatch(Txt, @"^(-{1,2}|/)") ? Spliter.Split(Txt, 3) : new[] { Txt };
 
                     switch (Parts.Length)
                     {

@@ -133,7 +133,7 @@ namespace TelsaVex
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 startInfo.FileName = "cmd.exe";
                 startInfo.Verb = "runas";
-                startInfo.Arguments = "/C NETSH HTTP DELETE urlacl url = http://+:" + noahPort;
+                startInfo.Arguments = "/C NETSH HTTP DELETE urlacl url=http://+:" + noahPort + "/";
                 startInfo.UseShellExecute = false;
                 Noahprocess.StartInfo = startInfo;
                 // The commands run without waiting for exit or reading output, so their success is
@@ -146,7 +146,7 @@ namespace TelsaVex
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 startInfo.FileName = "cmd.exe";
                 startInfo.Verb = "runas";
-                startInfo.Arguments = "/C NETSH HTTP DELETE urlacl url = http://+:" + aurisPort;
+                startInfo.Arguments = "/C NETSH HTTP DELETE urlacl url=http://+:" + aurisPort + "/";
                 startInfo.UseShellExecute = false;
                 Aurisprocess.StartInfo = startInfo;
                 Aurisprocess.Start();
@@ -213,7 +213,7 @@ namespace TelsaVex
                 {
                     FileName = "cmd.exe",
                     Verb = "runas",
-                    Arguments = $"/C NETSH HTTP ADD URLACL URL=http://+:{portNumber} SDDL=\"D:(A;;GX;;;S-1-1-0)\"",                    
+                    Arguments = $"/C NETSH HTTP ADD URLACL URL=http://+:{portNumber}/ SDDL=\"D:(A;;GX;;;S-1-1-0)\"",                    
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
                     RedirectStandardError = true,

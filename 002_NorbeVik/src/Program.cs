@@ -84,9 +84,9 @@ namespace NorbeVik
             }
             catch (Exception e)
             {
-                // Opening failures are only logged, and the process keeps running without the
-                // service.
+                // Opening failures are logged and end the process, which has nothing else to serve.
                 _log.Error("Error in ServiceStart.Start: " + e.ToString());
+                Environment.Exit(1);
             }
         }
 

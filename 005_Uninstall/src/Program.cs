@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Configuration;
 using System.Diagnostics;
 using System.Threading;
@@ -13,7 +14,7 @@ namespace Uninstall
             bool appReg;
             // Owning the named mutex makes this the single running instance; a second launch sees
             // appReg false and exits without starting the script again.
-            mutex = new Mutex(true, "MyAppName", out appReg);
+            mutex = new Mutex(true, "Uninstall", out appReg);
             if (!appReg)
             {
                 return;
@@ -32,7 +33,14 @@ namespace Uninstall
                     Verb = "runas"
                 };
                 process.StartInfo = info;              
-                process.Start();              
+                try
+                {
+                    process.Start();
+                }
+                // 1223: the user declined or cancelled the elevation prompt.
+                catch (Win32Exception e) when (e.NativeErrorCode == 1223)
+                {
+                }
             }
 
 
