@@ -14,7 +14,7 @@ namespace Tests
     public class NorbeVikTests
     {
         // NorbeVik serves on the port that TelsaVex reserves for Noah.
-        private static readonly string Service = "http://localhost:" + Parts.Setting("001_TelsaVex", "TelsaVex.exe", "ServerPort") + "/";
+        private static readonly string Service = "http://localhost:" + Parts.Setting("TelsaVex", "TelsaVex.exe", "ServerPort") + "/";
 
         private const string State = @"<NoahServer>
   <Action Id='1' ModuleID='14024709' SessionID='7' CreateDate='2026-03-01T10:00:00' LastModifiedDate='2026-03-01T10:05:00'
@@ -38,7 +38,7 @@ namespace Tests
             string tmp = Parts.NewTempDir();
             File.WriteAllText(Path.Combine(tmp, "NoahServer.xml"), State);
 
-            using (Process norbeVik = Parts.Start("002_NorbeVik", "NorbeVik.exe", "", tmp))
+            using (Process norbeVik = Parts.Start("NorbeVik", "NorbeVik.exe", "", tmp))
             {
                 try
                 {

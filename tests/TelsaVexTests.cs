@@ -8,12 +8,12 @@ namespace Tests
 {
     public class TelsaVexTests
     {
-        private static readonly string NoahPort = Parts.Setting("001_TelsaVex", "TelsaVex.exe", "ServerPort");
-        private static readonly string AurisPort = Parts.Setting("001_TelsaVex", "TelsaVex.exe", "JavaServerPort");
+        private static readonly string NoahPort = Parts.Setting("TelsaVex", "TelsaVex.exe", "ServerPort");
+        private static readonly string AurisPort = Parts.Setting("TelsaVex", "TelsaVex.exe", "JavaServerPort");
 
         private static int Run(string args, string tmp, out string output)
         {
-            return Parts.Run("001_TelsaVex", "TelsaVex.exe", args, tmp, out output);
+            return Parts.Run("TelsaVex", "TelsaVex.exe", args, tmp, out output);
         }
 
         private static string[] Reservations(string tmp)

@@ -10,7 +10,7 @@ namespace Tests
         {
             string tmp = Parts.NewTempDir();
 
-            Assert.Equal(0, Parts.Run("005_Uninstall", "Uninstall.exe", "", tmp, out _));
+            Assert.Equal(0, Parts.Run("Uninstall", "Uninstall.exe", "", tmp, out _));
 
             Assert.True(Parts.Eventually(() => File.Exists(Path.Combine(tmp, "AurisUninstall.log"))));
         }
