@@ -263,7 +263,7 @@ namespace TelsaVex
         }
         static string GetDomain()
         {
-            return Environment.UserDomainName.ToString();
+            return Environment.UserDomainName;
         }
 
 
@@ -356,9 +356,7 @@ namespace TelsaVex
                 }
                 finally
                 {
-                    {
-                        ((IDisposable)regData)?.Dispose();
-                    }
+                    regData.Dispose();
                 }
             }
             catch (Exception ex)

@@ -11,11 +11,11 @@ namespace Uninstall
         static void Main(string[] args)
         {
          
-            bool appReg;
+            bool createdNew;
             // Owning the named mutex makes this the single running instance; a second launch sees
-            // appReg false and exits without starting the script again.
-            mutex = new Mutex(true, "Uninstall", out appReg);
-            if (!appReg)
+            // createdNew false and exits without starting the script again.
+            mutex = new Mutex(true, "Uninstall", out createdNew);
+            if (!createdNew)
             {
                 return;
             }
